@@ -268,7 +268,7 @@ namespace SmartDeviceProject1
             if (labelDolg.Text.IndexOf("-") != -1)
                 labelDolg.ForeColor = System.Drawing.Color.Red;
             else
-                labelDolg.ForeColor = System.Drawing.Color.Transparent;
+                labelDolg.ForeColor = System.Drawing.Color.Black;
 
             comboKlient.BackColor = System.Drawing.Color.White;
             // Client names starting with "(!)" are blocked for late payment, and no price list is
@@ -386,9 +386,10 @@ namespace SmartDeviceProject1
             string PathProg;
             try
             {
-                // Folder of the running assembly, with a trailing backslash. If it cannot be
-                // determined, init.ini is looked up relative to the current path.
-                PathProg = System.IO.Path.GetFullPath(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                // Folder of the running assembly (the local path of its file:// CodeBase), with a
+                // trailing backslash. If it cannot be determined, init.ini is looked up relative to
+                // the current path.
+                PathProg = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
                 PathProg = System.IO.Path.GetDirectoryName(PathProg);
                 PathProg = PathProg + "\\";
             }
@@ -487,7 +488,7 @@ namespace SmartDeviceProject1
                 panelStilus.Dock = DockStyle.Bottom;
                 comboKlient.Font = ComboGrTov.Font;
             }
-            if (St == "false" && ListTovarFontSize == 10)
+            if (St == "False" && ListTovarFontSize == 10)
             {
                 System.Drawing.Font f = this.ListTovar.Font;
                 f = this.treeKlient.Font;
@@ -2885,7 +2886,7 @@ namespace SmartDeviceProject1
                     getZvStroka = TovStroka.Split(';')[1];
                 else if (currZvStrokaInfa.ToUpper() == "СУММА")
                     getZvStroka = string.Format("{0:F2}", (Convert.ToDouble(ar_TovarNakl[iar, 2]) * Convert.ToDouble(ar_TovarNakl[iar, 0])));
-                else if (currZvStrokaInfa.ToUpper().Substring(0, 6) == "ТОВАР\\") // наполн. из TOVAR
+                else if (currZvStrokaInfa.ToUpper().StartsWith("ТОВАР\\")) // наполн. из TOVAR
                 {
                     getZvStroka = "  ";
                     String[] TovArr;

@@ -15,7 +15,7 @@ namespace SmartDeviceProject1
         [MTAThread]
         static void Main()
         {
-            Application.Run(new SydeTo.Main());
+            Application.Run(new SmartDeviceProject1.Main());
         }
     }
 }
