@@ -32,6 +32,7 @@ public class Harness : IDisposable
         Directory.CreateDirectory(Work + "reservMail");
         Directory.CreateDirectory(Cwd);
         Environment.CurrentDirectory = Cwd;
+        Environment.SetEnvironmentVariable("STUBS_LOG", Cwd + "/stubs.log");
         Registry.CurrentUser.DeleteSubKeyTree(@"Software\L.Soft", false);
         Set("PathSaveNowZ", Work); Set("KodFileEx", "001"); Set("UserName", "agent");
         timer.Tick += (s, e) => Answer();
@@ -127,7 +128,7 @@ public class Harness : IDisposable
     public void ChooseClient(string name)
     {
         var combo = Control<ComboBox>("comboKlient");
-        combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith(name));
+        combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Split('|')[0].Trim() == name);
         Application.DoEvents();
     }
 
@@ -148,6 +149,20 @@ public class Harness : IDisposable
         Application.DoEvents();
     }
 
+    /// <summary>Whether the FTP retry timer is armed.</summary>
+    public bool RetryArmed { get { return RetryTimer.Enabled; } }
+    Timer RetryTimer { get { return (Timer)typeof(SmartDeviceProject1.Main).GetField("timerFTPotpr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main); } }
+    /// <summary>One tick of the retry timer, as when its ten minutes are up.</summary>
+    public void RetryTick() { typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(RetryTimer, new object[] { EventArgs.Empty }); }
+
+    /// <summary>Lines the stand-ins of stubs/ wrote to $STUBS_LOG, waiting up to 5 s for count of them.</summary>
+    public string[] StubCalls(int count)
+    {
+        for (int i = 0; i < 50 && Calls().Length < count; i++) System.Threading.Thread.Sleep(100);
+        return Calls();
+    }
+    string[] Calls() { return File.Exists(Cwd + "/stubs.log") ? File.ReadAllLines(Cwd + "/stubs.log") : new string[0]; }
+
     public string Status { get { return Control<Label>("labelFullName").Text; } }
 
     /// <summary>Saves the order through the first "ОК" item whose text starts with prefix.</summary>
@@ -166,5 +181,7 @@ public class Harness : IDisposable
         if (Main != null) { Main.Close(); Main.Dispose(); }
         Application.DoEvents();
         Environment.CurrentDirectory = Path.GetTempPath();
+        Directory.Delete(Work, true);
+        Directory.Delete(Cwd, true);
     }
 }

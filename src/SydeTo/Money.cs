@@ -47,7 +47,7 @@ namespace SydeTo
         private void Money_Load(object sender, System.EventArgs e)
         {
             // Shows the current date and time when the form opens, replacing the picker's default.
-            dateTime.Text = DateTime.Now.ToString();
+            dateTime.Value = DateTime.Now;
         }
 
         private void butUrLic_Click(object sender, System.EventArgs e)
