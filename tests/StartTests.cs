@@ -109,10 +109,19 @@ public class StartTests
             Assert.Equal("True", Harness.RegKey().GetValue("checkTree"));
             Assert.Equal("True", Harness.RegKey().GetValue("checkNotAutoOtprav"));
             h.Main.Close();
+            h.Set("AutoFTP", true);
             h.Open();
             Assert.Equal(10f, h.List.Font.Size);
             Assert.Equal(new[] { "Товарный чек (авто)" }, h.Item("ОК").MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray());
             Assert.True(h.Control<Button>("butTreeKlient").Visible);
+            h.Reply(Harness.No);
+            h.ChooseClient("ИП Сидоров");
+            h.ChooseGroup("Хлеб");
+            h.Key("Батон белый", "2");
+            h.Save();
+            Assert.Single(Directory.GetFiles(h.Work, "????????.001"));
+            Assert.Equal("Файл заявки сохранен", h.Status);
+            Assert.Single(h.Seen.Skip(1));
         }
     }
 
