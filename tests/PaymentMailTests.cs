@@ -72,7 +72,7 @@ public class PaymentMailTests
         using (var h = new Harness())
         {
             // As the start script does: Mono runs \windows\tmail.exe when a file of that literal name
-            // is in the current folder (or on PATH) and /windows/tmail.exe exists.
+            // is in the current folder and /windows/tmail.exe exists.
             Directory.CreateDirectory("/windows");
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh",
                 "-c 'ln -sf " + stub + " \"\\\\windows\\\\tmail.exe\"; ln -sf " + stub + " /windows/tmail.exe'")
