@@ -10,15 +10,6 @@ public class FtpTests
 {
     static string Today { get { return DateTime.Now.ToString("MMdd"); } }
 
-    static void OrderBread(Harness h)
-    {
-        h.Reply(Harness.No);
-        h.ChooseClient("ИП Сидоров");
-        h.ChooseGroup("Хлеб");
-        h.Key("Батон белый", "2");
-        h.Save();
-    }
-
     [Fact]
     public void SaveWithFtp_UploadsOrderUnderItsOwnNameAndGpsFiles()
     {
@@ -28,7 +19,8 @@ public class FtpTests
             FtpServer.Configure(h);
             h.Write("G0001.zip001", "gps");
             h.Start();
-            OrderBread(h);
+            h.Reply(Harness.No);
+            h.OrderBread();
             string name = Path.GetFileName(Directory.GetFiles(h.Work + "reservMail", "????????.001").Single());
             string sent = File.ReadAllText(ftp.Root + "upload/" + name, Harness.Win1251);
             Assert.StartsWith("@K02;авто|TimeStart=", sent);
@@ -48,7 +40,8 @@ public class FtpTests
         {
             FtpServer.Configure(h);
             h.Start();
-            OrderBread(h);
+            h.Reply(Harness.No);
+            h.OrderBread();
             Assert.Equal("Данные НЕ отправлены!: Отправка данных закончилась неудачно, программа сделает попытку отправить данные позже", h.Seen[1]);
             string name = Path.GetFileName(Directory.GetFiles(h.Work, "????????.001").Single());
             Assert.True(h.RetryArmed);

@@ -58,19 +58,18 @@ public class Harness : IDisposable
         "Молоко 1л;шт;20;50,00;T04;Цены\\Опт:45,00;Цены\\Реализация:50,00;\n";
 
     /// <summary>Writes the two reference files and opens Main as Program does.</summary>
-    public SmartDeviceProject1.Main Start(string clients = Clients, string products = Products)
+    public void Start(string clients = Clients, string products = Products)
     {
         if (clients != null) Write("spr_kl.txt", clients);
         if (products != null) Write("spr_tov.txt", products);
-        return Open();
+        Open();
     }
 
-    public SmartDeviceProject1.Main Open()
+    public void Open()
     {
         Main = new SmartDeviceProject1.Main();
         Main.Show();
         Application.DoEvents();
-        return Main;
     }
 
     /// <summary>Queues answers for the modal forms that the next steps open.</summary>
@@ -173,7 +172,14 @@ public class Harness : IDisposable
         Click(ok.MenuItems.Cast<MenuItem>().First(m => m.Text.StartsWith(prefix)));
     }
 
-    public static string Stamp(DateTime t) { return t.ToString("MMddHHmm"); }
+    /// <summary>Two loaves for ИП Сидоров, saved through the first "ОК" item.</summary>
+    public void OrderBread()
+    {
+        ChooseClient("ИП Сидоров");
+        ChooseGroup("Хлеб");
+        Key("Батон белый", "2");
+        Save();
+    }
 
     public void Dispose()
     {

@@ -271,7 +271,7 @@ public class OrderTests
             var ok = h.Item("ОК");
             Harness.Popup(ok);
             Assert.True(ok.MenuItems[0].Enabled);
-            File.WriteAllText(h.Work + "reservMail/" + Harness.Stamp(DateTime.Now) + ".001", "");
+            File.WriteAllText(h.Work + "reservMail/" + DateTime.Now.ToString("MMddHHmm") + ".001", "");
             Harness.Popup(ok);
             Assert.False(ok.MenuItems[0].Enabled);
             Assert.False(ok.MenuItems[2].Enabled);

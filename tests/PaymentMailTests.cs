@@ -57,14 +57,6 @@ public class PaymentMailTests
         }
     }
 
-    static void OrderBread(Harness h)
-    {
-        h.ChooseClient("ИП Сидоров");
-        h.ChooseGroup("Хлеб");
-        h.Key("Батон белый", "2");
-        h.Save();
-    }
-
     [Fact]
     public void Mail_StartsMailClientWithOrderAndDeletesItAfterConfirmation()
     {
@@ -82,7 +74,7 @@ public class PaymentMailTests
             h.Set("AccountName", "Почта");
             h.Start();
             h.Reply(f => { Assert.Single(h.StubCalls(1)); Harness.Press(f, "OK"); });
-            OrderBread(h);
+            h.OrderBread();
             string file = h.Work + Path.GetFileName(Directory.GetFiles(h.Work + "reservMail", "????????.001").Single());
             string call = h.StubCalls(1).Single();
             Assert.Matches("^tmail.exe -attach " + file + " -to office@example.org -subject ИП Сидоров +" + DateTime.Now.ToShortDateString(), call);
@@ -99,7 +91,7 @@ public class PaymentMailTests
         {
             h.Set("AutoEMail", true);
             h.Start();
-            OrderBread(h);
+            h.OrderBread();
             Assert.Equal(@"Ошибка!: Ошибка при при отправке почты! возможно также что не установлена программа: \windows\tmail.exe , требуется ручное вмешательство", h.Seen.Single());
             Assert.Single(Directory.GetFiles(h.Work, "????????.001"));
         }

@@ -115,10 +115,7 @@ public class StartTests
             Assert.Equal(new[] { "Товарный чек (авто)" }, h.Item("ОК").MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray());
             Assert.True(h.Control<Button>("butTreeKlient").Visible);
             h.Reply(Harness.No);
-            h.ChooseClient("ИП Сидоров");
-            h.ChooseGroup("Хлеб");
-            h.Key("Батон белый", "2");
-            h.Save();
+            h.OrderBread();
             Assert.Single(Directory.GetFiles(h.Work, "????????.001"));
             Assert.Equal("Файл заявки сохранен", h.Status);
             Assert.Single(h.Seen.Skip(1));
