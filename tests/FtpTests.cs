@@ -164,6 +164,33 @@ public class FtpTests
     }
 
     [Fact]
+    public void ReceiveAll_OnlyOneListArrives_ReloadsBothWithoutDuplicates()
+    {
+        using (var ftp = new FtpServer())
+        using (var h = new Harness())
+        {
+            FtpServer.Configure(h);
+            File.WriteAllText(ftp.Root + "download/spr_kl.txt", "Новый клиент|5|N01|Опт|\n", Harness.Win1251);
+            h.Start();
+            h.Reply(Harness.Yes);
+            h.Click(h.Item("меню", "Получить все"));
+            Assert.Equal(new object[] { "Хлеб", "Молоко" }, h.Control<ComboBox>("ComboGrTov").Items.Cast<object>().ToArray());
+
+            File.Delete(ftp.Root + "download/spr_kl.txt");
+            File.WriteAllText(ftp.Root + "download/spr_tov.txt", "@Сыр\nГауда;кг;3;500,00;S01;Цены\\Опт:450,00;\n", Harness.Win1251);
+            h.ChooseClient("Новый клиент");
+            h.ChooseGroup("Хлеб");
+            h.Key("Батон белый", "2");
+            h.Reply(Harness.Yes);
+            h.Click(h.Item("меню", "Получить все"));
+            Assert.Single(h.Control<ComboBox>("comboKlient").Items);
+            Assert.Equal(new object[] { "Сыр" }, h.Control<ComboBox>("ComboGrTov").Items.Cast<object>().ToArray());
+            h.Click(h.Item("∑"));
+            Assert.EndsWith(" 0,00", h.Status);
+        }
+    }
+
+    [Fact]
     public void ReceiveAllZip_ExtractsInsideWorkingFolderOnly()
     {
         using (var ftp = new FtpServer())

@@ -123,15 +123,15 @@ public class ReportTests
             SavedOrders(h);
             h.Write("spr_tov.txt", Harness.Products);
             h.Write("spr_nast.txt", "[Главные]\n[Реквизиты вашего предприятия]\nИНН=7700000000\n");
-            h.Write("blanks/schet.html",
+            h.Write("blanks/schet 1.html",
                 "<p>[КЛИЕНТ] [ДАТА] [ОПЕРАТОР] [РЕКВИЗИТЫ ВАШЕГО ПРЕДПРИЯТИЯ:ИНН] [xx]</p>\n" +
                 "<tr><td>[ТОВАР]</td><td>[ЕД.ИЗМ.]</td><td>[КОЛИЧЕСТВО]</td><td>[ЦЕНА]</td><td>[СУММА]</td><td>[ТОВАР\\Группы\\Хлеб]</td></tr>\n" +
                 "<p>[СУММА ИТОГО]</p>\n");
             h.Start();
-            var item = h.Item("меню", "Печатать schet.html");
+            var item = h.Item("меню", "Печатать schet 1.html");
             h.Click(item);
             Harness.Popup(item);
-            h.Click(h.Item("меню", "Печатать schet.html", Today + "0900.001"));
+            h.Click(h.Item("меню", "Печатать schet 1.html", Today + "0900.001"));
             Assert.Equal(
                 "<p>ООО Ромашка " + DateTime.Now.ToShortDateString() + " agent 7700000000  !!! </p>\n" +
                 "<tr><td>Батон белый</td><td>шт</td><td>2</td><td>18,50</td><td>37,00</td><td>Белый</td></tr>\n" +

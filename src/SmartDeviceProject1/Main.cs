@@ -206,7 +206,7 @@ namespace SmartDeviceProject1
 
             while ((InputLine = ReadFile1.ReadLine()) != null)
             {
-                if (InputLine[0] != '@')
+                if (InputLine != "" && InputLine[0] != '@')
                     if (InputLine.Split(';')[4] == shifr)
                     {
                         izmer = InputLine.Split(';')[0];
@@ -627,6 +627,7 @@ namespace SmartDeviceProject1
                     catch
                     {
                         MessageBox.Show("Ошибки в файле товаров! нажать получить все", "Требуется повторная синхронизация", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                        ReadFile1.Close();
                         return;
                     }
                     ar_sprTov[ic, 0] = str;
@@ -798,7 +799,7 @@ namespace SmartDeviceProject1
             int max = ar_rez.GetLength(0) - 1;
 
             // Finds the group's '@' header index. Its products start on the next row.
-            for (int j = 0; j <= ar_tovartIndex.GetLength(0); j++)
+            for (int j = 0; j <= ar_tovartIndex.GetLength(0) - 1; j++)
             {
                 if (ar_tovartIndex[j, 0] == ComboGrTov.Text) { iTopGr = Convert.ToInt32(ar_tovartIndex[j, 1]) + 1; break; }
             }
@@ -1135,6 +1136,7 @@ namespace SmartDeviceProject1
             }
             catch
             {
+                if (f != null) f.Close();
                 MessageBox.Show("Ошибка при записи в файл! файл занят другой программой: " + NameFilePriem + @" Нужно закрыть открытую программу Word", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
@@ -1340,7 +1342,7 @@ namespace SmartDeviceProject1
             int max = ar_rez.GetLength(0) - 1;
             int sadani = 0;
 
-            for (j = 0; j <= ar_tovartIndex.GetLength(0); j++)
+            for (j = 0; j <= ar_tovartIndex.GetLength(0) - 1; j++)
             {
                 if (ar_tovartIndex[j, 0] == CurrGroup) { sadani = Convert.ToInt32(ar_tovartIndex[j, 1]) + 1; break; }
             }
@@ -2464,6 +2466,9 @@ namespace SmartDeviceProject1
             if (dest != 0)
             {
               noDialogKl = true;
+              // Main_Load fills both lists anew, so the one whose download failed is cleared too.
+              if (comboKlient.Items.Count != 0) { iKlient = comboKlient.SelectedIndex; comboKlient.Items.Clear(); }
+              if (ComboGrTov.Items.Count != 0) { iTovar = ComboGrTov.SelectedIndex; ComboGrTov.Items.Clear(); }
               initNewZaiavk();
               this.Main_Load(null, null);
               // The index is restored only if the reloaded list still has that many entries.
@@ -2754,7 +2759,7 @@ namespace SmartDeviceProject1
         {
             this.Refresh();
             String sName = ((MenuItem)sender).Text;
-            ZapolnLSBlanks( currPrintDok.Split(' ')[1], sName);
+            ZapolnLSBlanks( currPrintDok.Substring(currPrintDok.IndexOf(' ') + 1), sName);
         }
         private void ZapolnLSBlanks (String nameBlanks, String namefilenakl)
         {
@@ -2924,7 +2929,7 @@ namespace SmartDeviceProject1
                 string InputLine;
                 while ((InputLine = ReadFile1.ReadLine()) != null)
                 {
-                    if (InputLine[0] != '@')
+                    if (InputLine != "" && InputLine[0] != '@')
                         if (InputLine.Split(';')[4] == shifr)
                         {
                             izmer = InputLine;
@@ -3054,7 +3059,7 @@ namespace SmartDeviceProject1
                 ishet = strok.IndexOf(vidTree + "=");
                 if (ishet != -1) strok = strok.Substring(ishet + vidTree.Length + 1);
                 strok = strok.Split(';')[0]; 
-                if (x.IndexOf(strok + "|") == -1)
+                if (("|" + x).IndexOf("|" + strok + "|") == -1)
                 {
                     x = x + strok + "|";
                     ii++;
