@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Jobs 8 to 10: orders sent by FTP, "send all", "receive all" (plain and ZIP).</summary>
+/// <summary>Orders sent by FTP, "send all", "receive all" (plain and ZIP).</summary>
 public class FtpTests
 {
     static string Today { get { return DateTime.Now.ToString("MMdd"); } }

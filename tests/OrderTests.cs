@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Jobs 2 to 6 and 11: client, group and prices, quantities, total, saving, cancelling.</summary>
+/// <summary>Client, group and prices, quantities, total, saving, cancelling.</summary>
 public class OrderTests
 {
     const string PriceClients =

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Job 18, payments through the Money dialog, and job 7, orders sent by e-mail.</summary>
+/// <summary>Payments through the Money dialog, and orders sent by e-mail.</summary>
 public class PaymentMailTests
 {
     static Action<Form> Pay(string sum, string entity = null, string button = "Записать")

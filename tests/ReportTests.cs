@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Jobs 12 to 17: order view, day reports, invoices, templates, shortage report.</summary>
+/// <summary>Order view, day reports, invoices, templates, shortage report.</summary>
 public class ReportTests
 {
     static string Today { get { return DateTime.Now.ToString("MMdd"); } }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Jobs 1 and 19 to 22: start, settings, client tree, exit.</summary>
+/// <summary>Start, settings, client tree, exit.</summary>
 public class StartTests
 {
     [Fact]
