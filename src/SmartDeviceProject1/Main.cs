@@ -183,8 +183,8 @@ namespace SmartDeviceProject1
         /// </summary>
         string GetTovarFromHDD(string shifr)
         {
-            String izmer = "";
-            if (!System.IO.File.Exists(PathSaveNowZ + @"reservMail\tovars.txt")) { return izmer; }
+            String tovar = "";
+            if (!System.IO.File.Exists(PathSaveNowZ + @"reservMail\tovars.txt")) { return tovar; }
             
             System.IO.FileStream inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\tovars.txt", System.IO.FileMode.Open);
             System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
@@ -194,12 +194,12 @@ namespace SmartDeviceProject1
             {
                 if (InputLine.Split(';')[0] == shifr)
                 {
-                    izmer = InputLine.Split(';')[1];
+                    tovar = InputLine.Split(';')[1];
                     break;
                 }
             }
             ReadFile.Close();
-            if (izmer != "") { return izmer;  }
+            if (tovar != "") { return tovar;  }
 
             System.IO.FileStream inputFile1 = new System.IO.FileStream(PathSaveNowZ + @"spr_tov.txt", System.IO.FileMode.Open);
             System.IO.StreamReader ReadFile1 = new System.IO.StreamReader(inputFile1, System.Text.Encoding.GetEncoding(1251));
@@ -209,12 +209,12 @@ namespace SmartDeviceProject1
                 if (InputLine != "" && InputLine[0] != '@')
                     if (InputLine.Split(';')[4] == shifr)
                     {
-                        izmer = InputLine.Split(';')[0];
+                        tovar = InputLine.Split(';')[0];
                         break;
                     }
             }
             ReadFile1.Close();
-            return izmer;
+            return tovar;
         }
         /// <summary>
         /// Client name for a code. The cache is checked first, then spr_kl.txt, where field 2 is
@@ -658,14 +658,14 @@ namespace SmartDeviceProject1
                 try
                 {
                     f = d.GetFiles();
-                    for (int i231 = 0; i231 <= f.GetLength(0) - 1; i231++)
+                    for (int i = 0; i <= f.GetLength(0) - 1; i++)
                     {
-                        string NameFile = f[i231].Name;
-                        MenuItem ii3 = new MenuItem();
-                        ii3.Text = "Печатать " + NameFile;
-                        ii3.Click += new EventHandler(this.menuLSNaklClick);
-                        ii3.Popup += new EventHandler(this.menuLSNaklPopup);
-                        menuItem3.MenuItems.Add(ii3);
+                        string NameFile = f[i].Name;
+                        MenuItem it = new MenuItem();
+                        it.Text = "Печатать " + NameFile;
+                        it.Click += new EventHandler(this.menuLSNaklClick);
+                        it.Popup += new EventHandler(this.menuLSNaklPopup);
+                        menuItem3.MenuItems.Add(it);
                     }
                 }
                 catch { }
@@ -1340,13 +1340,13 @@ namespace SmartDeviceProject1
             this.Refresh();
 
             int max = ar_rez.GetLength(0) - 1;
-            int sadani = 0;
+            int topGr = 0;
 
             for (j = 0; j <= ar_tovartIndex.GetLength(0) - 1; j++)
             {
-                if (ar_tovartIndex[j, 0] == CurrGroup) { sadani = Convert.ToInt32(ar_tovartIndex[j, 1]) + 1; break; }
+                if (ar_tovartIndex[j, 0] == CurrGroup) { topGr = Convert.ToInt32(ar_tovartIndex[j, 1]) + 1; break; }
             }
-            for (j = sadani; j <= max; j++)
+            for (j = topGr; j <= max; j++)
                 if (ar_rez[j, 0] == null)
                 {
                     max = j - 1;
@@ -1355,7 +1355,7 @@ namespace SmartDeviceProject1
 
             for (j = 0; j <= ListTovar.Items.Count - 1; j++)
             {
-                for (tovNow = sadani; tovNow <= max; tovNow++)
+                for (tovNow = topGr; tovNow <= max; tovNow++)
                 {
                     // List rows and ar_rez rows are matched by product code (subitem 4), and only
                     // within the current group's range.
@@ -1394,13 +1394,13 @@ namespace SmartDeviceProject1
         {
             if (ListTovar.Items.Count == 0) return;
             if (ar_rez.GetLength(0) == 0) return;
-            int j,ssss=0,tovNow = 0;
+            int j,topGr=0,tovNow = 0;
 
             for (j=0;j <= ar_tovartIndex.GetLength(0) - 1; j++)
-                if (ar_tovartIndex[j, 0] == CurrGroup) { ssss = Convert.ToInt32(ar_tovartIndex[j, 1]) + 1; break; }
+                if (ar_tovartIndex[j, 0] == CurrGroup) { topGr = Convert.ToInt32(ar_tovartIndex[j, 1]) + 1; break; }
 
             int max = ar_rez.GetLength(0) - 1;
-            for (int q = ssss; q <= ar_rez.GetLength(0) - 1; q++)
+            for (int q = topGr; q <= ar_rez.GetLength(0) - 1; q++)
                 if (ar_rez[q, 0] == null)
                 {
                     max = q - 1;
@@ -1409,7 +1409,7 @@ namespace SmartDeviceProject1
 
             for (j = 0; j <= ListTovar.Items.Count - 1; j++)
             {
-                for (tovNow = ssss; tovNow <= max; tovNow++)
+                for (tovNow = topGr; tovNow <= max; tovNow++)
                 {
                     if (ar_rez[tovNow, 1] == ListTovar.Items[j].SubItems[4].Text)
                     {
@@ -1522,12 +1522,12 @@ namespace SmartDeviceProject1
             String[] ArrayGrup;
             ArrayGrup = new String[1] { "" };
             String OrigZ, S2;
-            String Grupa = "0", ii = "";
+            String Cena = "0", ii = "";
             Boolean AllExistGrupa = false;
             int schToPr = 0, sch = 0;
-            string infi = labelFullName.Text; String[] infaKliент, XP1;
+            string infi = labelFullName.Text; String[] infaKlient, XP1;
             
-            infaKliент = LSstrToArray(infaKlientCeny, ',');
+            infaKlient = LSstrToArray(infaKlientCeny, ',');
             infaKlientCeny = comboKlient.Text;
             infaKlientCeny = infaKlientCeny + @"||||";
             XP1 = LSstrToArray(infaKlientCeny.Split('|')[4], ';');
@@ -1578,29 +1578,29 @@ namespace SmartDeviceProject1
                     ar_tovart[j, 0] = ii;
                     continue;
                 }
-                Grupa = "0";
+                Cena = "0";
                 if (XP1 == null)
                 {
-                    for (int y = 0; y <= infaKliент.GetLength(0) - 1; y++)
+                    for (int y = 0; y <= infaKlient.GetLength(0) - 1; y++)
                     {
-                        if (infaKliент[y] == "") continue;
+                        if (infaKlient[y] == "") continue;
                         // Each client price entry is either a plain column name or
                         // name(group\sub). A plain name takes "Цены\name:" from the product. The
                         // bracketed form applies only when the product also carries
                         // "Группы\group:sub". A later matching entry overrides an earlier one.
-                        if (infaKliент[y].IndexOf('(') == -1)
+                        if (infaKlient[y].IndexOf('(') == -1)
                         {
                             for (int q = 0; q <= ArrayGrup.GetLength(0) - 1; q++)
-                                if (ArrayGrup[q].IndexOf(@"Цены\" + infaKliент[y] + ":") != -1)
+                                if (ArrayGrup[q].IndexOf(@"Цены\" + infaKlient[y] + ":") != -1)
                                 {
-                                    Grupa = ArrayGrup[q].Split(':')[1];
+                                    Cena = ArrayGrup[q].Split(':')[1];
                                     break;
                                 }
                         }
                         else
                         {
-                            String schet = infaKliент[y];
-                            String Cenovaia = infaKliент[y].Split('(')[0];
+                            String schet = infaKlient[y];
+                            String Cenovaia = infaKlient[y].Split('(')[0];
                             schet = schet.Split('(')[1];
                             // Turns "group\sub)" into "group:sub" so it can be compared with the
                             // product's "Группы\…" attribute.
@@ -1615,7 +1615,7 @@ namespace SmartDeviceProject1
                                 for (int q = 0; q <= ArrayGrup.GetLength(0) - 1; q++)
                                     if (ArrayGrup[q].Split(':')[0] == @"Цены\" + Cenovaia)
                                     {
-                                        Grupa = ArrayGrup[q].Split(':')[1];
+                                        Cena = ArrayGrup[q].Split(':')[1];
                                         break;
                                     }
                             }
@@ -1632,13 +1632,13 @@ namespace SmartDeviceProject1
                             for (int w = 0; w <= ArrayGrup.GetLength(0) - 1; w++)
                                 if (ArrayGrup[w].IndexOf(@"Цены\Реализация:") != -1)
                                 {
-                                    Grupa = ArrayGrup[w].Split(':')[1];
-                                    Grupa = Grupa.Replace('.', ',');
+                                    Cena = ArrayGrup[w].Split(':')[1];
+                                    Cena = Cena.Replace('.', ',');
                                     // Base price plus a percentage. For example Реализация 100.00
                                     // with 5 gives 100 + 100/100*5 = 105.00. The '.' was replaced
                                     // by ',' before parsing so the device's decimal comma is used.
-                                    double ty = Convert.ToDouble(Grupa) + Convert.ToDouble(Grupa) / 100 * Convert.ToDouble(infaKlientCeny);
-                                    Grupa = ty.ToString("0.00");
+                                    double ty = Convert.ToDouble(Cena) + Convert.ToDouble(Cena) / 100 * Convert.ToDouble(infaKlientCeny);
+                                    Cena = ty.ToString("0.00");
                                     break;
                                 }
                             break;
@@ -1656,12 +1656,12 @@ namespace SmartDeviceProject1
                                 for (int s = 0; s <= ArrayGrup.GetLength(0) - 1; s++)
                                     if (ArrayGrup[s].IndexOf(@"Цены\" + ii.Split(' ')[1].Split(':')[0] + ":") != -1)
                                     {
-                                        Grupa = ArrayGrup[s].Split(':')[1];
-                                        Grupa = Grupa.Replace('.', ',');
+                                        Cena = ArrayGrup[s].Split(':')[1];
+                                        Cena = Cena.Replace('.', ',');
                                         // Same formula as the markup above. For example column
                                         // price 50.00 with -10 gives 50 - 5 = 45.00.
-                                        double ty = Convert.ToDouble(Grupa) + Convert.ToDouble(Grupa) / 100 * Convert.ToDouble(ArrayGrup[i].Split(':')[1]);
-                                        Grupa = ty.ToString("0.00");
+                                        double ty = Convert.ToDouble(Cena) + Convert.ToDouble(Cena) / 100 * Convert.ToDouble(ArrayGrup[i].Split(':')[1]);
+                                        Cena = ty.ToString("0.00");
                                         break;
                                     }
                                 break;
@@ -1669,13 +1669,13 @@ namespace SmartDeviceProject1
                         }
                 // If no rule produced a price, the Реализация column is used. If that is missing
                 // too, the price stays "0".
-                if (Grupa == "0")
+                if (Cena == "0")
                     for (int q = 0; q <= ArrayGrup.GetLength(0) - 1; q++)
-                        if (ArrayGrup[q].IndexOf(@"Цены\Реализация:") != -1) { Grupa = ArrayGrup[q].Split(':')[1]; break; }
+                        if (ArrayGrup[q].IndexOf(@"Цены\Реализация:") != -1) { Cena = ArrayGrup[q].Split(':')[1]; break; }
 
                 // The rebuilt row keeps fields 0–2 and the code (field 4), and puts the computed
                 // price in field 3. refresh_ComboGrTovar reads these positions.
-                ii = OrigZ.Split(';')[0] + ';' + OrigZ.Split(';')[1] + ';' + OrigZ.Split(';')[2] + ';' + Grupa + ';' + OrigZ.Split(';')[4] + ';';
+                ii = OrigZ.Split(';')[0] + ';' + OrigZ.Split(';')[1] + ';' + OrigZ.Split(';')[2] + ';' + Cena + ';' + OrigZ.Split(';')[4] + ';';
                 if (XP1==null)
                 for(int q=0; q <= ArrayGrup.GetLength(0) - 1; q++)
                     if (ArrayGrup[q].IndexOf(@"Акция") != -1) { ii = ii + @"Акция;"; break; }
@@ -1822,11 +1822,11 @@ namespace SmartDeviceProject1
             for (int sch = 0; sch <= ar_rez.GetLength(0) - 1; sch++)
                 if (ar_rez[sch, 2] != "" & ar_rez[sch,2]!=null)
                 {
-                    double aaa = Convert.ToDouble(ar_rez[sch, 0]) * Convert.ToDouble(ar_rez[sch, 2]);
-                    Ob = Ob + aaa;
+                    double Summa = Convert.ToDouble(ar_rez[sch, 0]) * Convert.ToDouble(ar_rez[sch, 2]);
+                    Ob = Ob + Summa;
                     systDoc = "<tr align=right><td align=left>" + ar_rez[sch, 3] + "</td><td>" +
                         String.Format("{0:F2}", Convert.ToDouble(ar_rez[sch, 0])) + "</td><td>" + ar_rez[sch, 2] + "</td><td>" +
-                        String.Format("{0:F2}", aaa) + "</td></tr>";
+                        String.Format("{0:F2}", Summa) + "</td></tr>";
                    
                     f.WriteLine(systDoc);
                     iZ++;
@@ -1888,7 +1888,7 @@ namespace SmartDeviceProject1
             try { f = new System.IO.StreamWriter(PathSaveNowZ + @"allnakl.html", false, System.Text.Encoding.GetEncoding(1251)); }
             catch { MessageBox.Show("Ошибка при записи в файл! файл занят другой программой, Нужно закрыть открытую программу Internet Explorer", "Ошибка доступа к файлу!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); return; }
             string systDoc;
-            double Ob = 0, TotalOst = 0, Itogo = 0;
+            double Ob = 0, Summa = 0, Itogo = 0;
 
 
             f.WriteLine("<html>");
@@ -1910,15 +1910,15 @@ namespace SmartDeviceProject1
             int iii = 0;
             int ficeSend;
             String CurKlient="";
-            for (int i231 = 0; i231 <= ff.GetLength(0) - 1; i231++)
+            for (int i = 0; i <= ff.GetLength(0) - 1; i++)
             {
-                sName = ff[i231].Name;
+                sName = ff[i].Name;
                 // Reserve file names begin with MMDD and carry the extension at position 9. Other
                 // files in the folder are skipped.
                 if (sName.Substring(0, 4) != mmdd) continue;
                 if (sName.Substring(9, 3) != KodFileEx) continue;
                 
-                indikator(ff.GetLength(0), i231, sName);
+                indikator(ff.GetLength(0), i, sName);
 
                 inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + sName, System.IO.FileMode.Open);
                 System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
@@ -1945,13 +1945,13 @@ namespace SmartDeviceProject1
                         {
                             if (stroka.Split(';')[1] != "")
                             {
-                                TotalOst = Convert.ToDouble(stroka.Split(';')[1]) * Convert.ToDouble(stroka.Split(';')[2]);
-                                Ob = Ob + TotalOst;
+                                Summa = Convert.ToDouble(stroka.Split(';')[1]) * Convert.ToDouble(stroka.Split(';')[2]);
+                                Ob = Ob + Summa;
 
                                 systDoc = "<tr align=right><td align=left>" + GetTovarFromHDD(stroka.Split(';')[0]) +
                                 "</td><td>" + string.Format("{0:F2}", Convert.ToDouble(stroka.Split(';')[1])) +
                                 "</td><td>" + stroka.Split(';')[2] +
-                                "</td><td>" + string.Format("{0:F2}", TotalOst) + "</td></tr>";
+                                "</td><td>" + string.Format("{0:F2}", Summa) + "</td></tr>";
                                 
                                 f.WriteLine(systDoc);
                                 ficeSend++;
@@ -1975,8 +1975,8 @@ namespace SmartDeviceProject1
                             if (stroka.Split(';')[1] !="")
                             try
                             { 
-                                TotalOst = Convert.ToDouble(stroka.Split(';')[1]) * Convert.ToDouble(stroka.Split(';')[2]);
-                                Ob = Ob + TotalOst;
+                                Summa = Convert.ToDouble(stroka.Split(';')[1]) * Convert.ToDouble(stroka.Split(';')[2]);
+                                Ob = Ob + Summa;
                             }
                             catch { 
                                 MessageBox.Show("Ошибка в цене товара! " + stroka + " Нужно исправить цену на базе", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -2059,20 +2059,20 @@ namespace SmartDeviceProject1
             for (int r = -3; r >= (-33); r--)
             {
                 DateTime ii = System.DateTime.Now.AddDays(r);
-                MenuItem ii3 = new MenuItem();
-                ii3.Text = ii.ToShortDateString();
-                ii3.Click += new EventHandler(this.menuSelClickDay);
+                MenuItem it = new MenuItem();
+                it.Text = ii.ToShortDateString();
+                it.Click += new EventHandler(this.menuSelClickDay);
                 
-                menuSelDay.MenuItems.Add(ii3);
+                menuSelDay.MenuItems.Add(it);
             }
             menuSelDay.Text = "Другой день выбрать";
             for (int r = -3; r >= (-33); r--)
             {
                 DateTime ii = System.DateTime.Now.AddDays(r);
-                MenuItem ii3 = new MenuItem();
-                ii3.Text = ii.ToShortDateString();
-                ii3.Click += new EventHandler(this.menuSelClickDay);
-                menuSelDaySpis.MenuItems.Add(ii3);
+                MenuItem it = new MenuItem();
+                it.Text = ii.ToShortDateString();
+                it.Click += new EventHandler(this.menuSelClickDay);
+                menuSelDaySpis.MenuItems.Add(it);
             }
             menuSelDaySpis.Text = "Другой день выбрать";
         }
@@ -2533,17 +2533,17 @@ namespace SmartDeviceProject1
             System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(PathSaveNowZ + @"/reservMail");
             System.IO.FileInfo[] ff = d.GetFiles();
             String sName;
-            for (int i231 = 0; i231 <= ff.GetLength(0) - 1; i231++)
+            for (int i = 0; i <= ff.GetLength(0) - 1; i++)
             {
-                sName = ff[i231].Name;
+                sName = ff[i].Name;
 
                 if (sName.Substring(0, 4) != System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00")) continue;
                 if (sName.Substring(9, 3) != KodFileEx) continue;
 
-                MenuItem ii3 = new MenuItem();
-                ii3.Text = sName;
-                ii3.Click += new EventHandler(this.menuNaklClick);
-                menuPrintZ.MenuItems.Add(ii3);
+                MenuItem it = new MenuItem();
+                it.Text = sName;
+                it.Click += new EventHandler(this.menuNaklClick);
+                menuPrintZ.MenuItems.Add(it);
             }
         }
         private void menuItemGPS_Click(object sender, EventArgs e)
@@ -2648,12 +2648,12 @@ namespace SmartDeviceProject1
             for (int sch = 0; sch <= Tovar.GetLength(0) - 1; sch++)
                 if (Tovar[sch, 2] != "" )
                 {
-                    double aaa = Convert.ToDouble(Tovar[sch, 0]) * Convert.ToDouble(Tovar[sch, 2]);
-                    Ob = Ob + aaa;
+                    double Summa = Convert.ToDouble(Tovar[sch, 0]) * Convert.ToDouble(Tovar[sch, 2]);
+                    Ob = Ob + Summa;
                     systDoc = "<tr align=right><td align=left>" + Tovar[sch, 3] + "</td><td></td><td>" + 
                         Tovar[sch, 2] + "</td><td>" +
                         String.Format("{0:F2}", Convert.ToDouble(Tovar[sch, 0])) + "</td><td>" +
-                        String.Format("{0:F2}", aaa) + "</td></tr>";
+                        String.Format("{0:F2}", Summa) + "</td></tr>";
 
                     f.WriteLine(systDoc);
                 }
@@ -2698,16 +2698,16 @@ namespace SmartDeviceProject1
             System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(PathSaveNowZ + @"/reservMail");
             System.IO.FileInfo[] ff = d.GetFiles();
             String sName;
-            for (int i231 = 0; i231 <= ff.GetLength(0) - 1; i231++)
+            for (int i = 0; i <= ff.GetLength(0) - 1; i++)
             {
-                sName = ff[i231].Name;
+                sName = ff[i].Name;
                 if (sName.Substring(0, 4) != System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00")) continue;
                 if (sName.Substring(9, 3) != KodFileEx) continue;
 
-                MenuItem ii3 = new MenuItem();
-                ii3.Text = sName;
-                ii3.Click += new EventHandler(this.PodgorovkPrintBlanks);
-                ((MenuItem)sender).MenuItems.Add(ii3);
+                MenuItem it = new MenuItem();
+                it.Text = sName;
+                it.Click += new EventHandler(this.PodgorovkPrintBlanks);
+                ((MenuItem)sender).MenuItems.Add(it);
             }
         }
         private void menuLSNaklPopup(object sender, EventArgs e)
@@ -2921,7 +2921,7 @@ namespace SmartDeviceProject1
         /// </summary>
         private String GetTovarStrokaFromHDD(String shifr)
         {
-            String izmer = "";
+            String tovar = "";
             if (System.IO.File.Exists(PathSaveNowZ + @"spr_tov.txt"))
             {
                 System.IO.FileStream inputFile1 = new System.IO.FileStream(PathSaveNowZ + @"spr_tov.txt", System.IO.FileMode.Open);
@@ -2932,14 +2932,14 @@ namespace SmartDeviceProject1
                     if (InputLine != "" && InputLine[0] != '@')
                         if (InputLine.Split(';')[4] == shifr)
                         {
-                            izmer = InputLine;
+                            tovar = InputLine;
                             break;
                         }
                 }
 
                 ReadFile1.Close();
             }
-            return izmer;
+            return tovar;
         }
 
 
@@ -3197,10 +3197,10 @@ namespace SmartDeviceProject1
             oneMoney.contextMenuUL.MenuItems.Clear();
             for (int r = 0; r <= menuOK.MenuItems.Count - 1; r++)
             {
-                MenuItem ii3 = new MenuItem();
-                ii3.Text = menuOK.MenuItems[r].Text;
-                ii3.Click += new EventHandler(oneMoney.menuUlClick);
-                oneMoney.contextMenuUL.MenuItems.Add(ii3);
+                MenuItem it = new MenuItem();
+                it.Text = menuOK.MenuItems[r].Text;
+                it.Click += new EventHandler(oneMoney.menuUlClick);
+                oneMoney.contextMenuUL.MenuItems.Add(it);
             }
             
             oneMoney.ShowDialog();
