@@ -102,8 +102,7 @@ namespace SmartDeviceProject1
 
                 if (!System.IO.File.Exists(fileHDDname))
                 {
-                    System.IO.StreamWriter f = null;
-                    f = new System.IO.StreamWriter(fileHDDname, false, System.Text.Encoding.GetEncoding(1251));
+                    System.IO.StreamWriter f = new System.IO.StreamWriter(fileHDDname, false, System.Text.Encoding.GetEncoding(1251));
                     
                     if(y==1)
                         for(int l=0; l <= ar_rez.GetLength(0) - 1; l++)
@@ -118,8 +117,7 @@ namespace SmartDeviceProject1
                 }
                 //шаг первый - проход по файлу 
                 //Шаг 2 определим размер массива 
-                System.IO.FileStream t = null;
-                t = new System.IO.FileStream(fileHDDname, System.IO.FileMode.Open);
+                System.IO.FileStream t = new System.IO.FileStream(fileHDDname, System.IO.FileMode.Open);
                 System.IO.StreamReader r = new System.IO.StreamReader(t, System.Text.Encoding.GetEncoding(1251));
                 int sizeAr = 0;
                 while (r.ReadLine() != null) { sizeAr++; }
@@ -139,8 +137,7 @@ namespace SmartDeviceProject1
                 r.Close();
                 //шаг 4 - открываем файл на изменение 
 
-                System.IO.StreamWriter f1 = null;
-                f1 = new System.IO.StreamWriter(fileHDDname, true, System.Text.Encoding.GetEncoding(1251));
+                System.IO.StreamWriter f1 = new System.IO.StreamWriter(fileHDDname, true, System.Text.Encoding.GetEncoding(1251));
 
                 Boolean dobavit = false;
                 if (y == 1)
@@ -490,9 +487,7 @@ namespace SmartDeviceProject1
             }
             if (St == "False" && ListTovarFontSize == 10)
             {
-                System.Drawing.Font f = this.ListTovar.Font;
-                f = this.treeKlient.Font;
-                this.ListTovar.Font = f;
+                this.ListTovar.Font = this.treeKlient.Font;
             }
 
 
@@ -544,7 +539,6 @@ namespace SmartDeviceProject1
             ReadFile2.Close();
 
             // Шаг 2 - загрузить остатки в массив spr_kl
-            ar_sprKl = null;
             ar_sprKl = new string[ii1, 1];
             
             inputFile = new System.IO.FileStream(PathSaveNowZ + @"spr_kl.txt", System.IO.FileMode.Open);
@@ -584,12 +578,9 @@ namespace SmartDeviceProject1
             }
             ReadFile1.Close();
 
-            ar_tovart = null;
             ar_tovart = new string[ii, 1];
-            ar_sprTov = null;
             ar_sprTov = new string[ii, 1];
 
-            ar_tovartIndex = null;
             ar_tovartIndex = new string[ComboGrTov.Items.Count, 3];
             for (int j = 0; j <= ComboGrTov.Items.Count - 1; j++)
             {
@@ -697,7 +688,7 @@ namespace SmartDeviceProject1
                 if (AddMenuOk != "")
                 {
                     AddMenuOk = AddMenuOk +',';
-                    int k1 = 0, k2 = 0;
+                    int k2 = 0;
                     for (int q = 0; q <= AddMenuOk.Length - 1; q++)
                         if (AddMenuOk[q] == ',') k2++;
 
@@ -841,7 +832,6 @@ namespace SmartDeviceProject1
 
             String S; Boolean Once = true;
             int i1 = 1, i2 = 1;
-            Once = true;
             for (int j = iTopGr; j <= iEndGr; j++)
             {
                 S = ar_tovart[j, 0];
@@ -1706,7 +1696,7 @@ namespace SmartDeviceProject1
             int TmpSchetchik = 0;
 
             int TestInt; double TestDouble=0;
-            int it1=0, perByk=0, TestInt2;
+            int it1=0, TestInt2;
             bool once=false;
             //Загрузить в массив все строки из файла (кроме пустых)
             while ((InputLine = ReadFile.ReadLine()) != null)
@@ -1735,8 +1725,7 @@ namespace SmartDeviceProject1
                     if (once)
                     {
                         aaa = testAr[TmpSchetchik].Split(';')[0] + ';' + testAr[TmpSchetchik].Split(';')[1] + ';' + TestDouble.ToString() + ';';
-                        it1 = 0; perByk = 0;
-                        TestInt2 = 0;
+                        it1 = 0;
                         // Finds the third ';'. The rebuilt line keeps fields 0–1, puts the new
                         // stock in field 2, and keeps everything after it.
                         for (TestInt2 = 0; TestInt2 <= testAr[TmpSchetchik].Length - 1; TestInt2++)
@@ -2179,8 +2168,7 @@ namespace SmartDeviceProject1
         {
             if (!System.IO.File.Exists(PathSaveNowZ + "repDost.txt")) return;
 
-            System.IO.FileStream inputFile = null;
-            inputFile = new System.IO.FileStream(PathSaveNowZ + "repDost.txt", System.IO.FileMode.Open);
+            System.IO.FileStream inputFile = new System.IO.FileStream(PathSaveNowZ + "repDost.txt", System.IO.FileMode.Open);
             System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
             
             int ii = 0;
@@ -2554,8 +2542,7 @@ namespace SmartDeviceProject1
         {
             Refresh();
             String sName = ((MenuItem)sender).Text;
-            System.IO.FileStream inputFile = null;
-            inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + sName, System.IO.FileMode.Open);
+            System.IO.FileStream inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + sName, System.IO.FileMode.Open);
             System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
             string InputLine;
             String NameKlient = "";
@@ -2577,9 +2564,7 @@ namespace SmartDeviceProject1
             }
             ReadFile.Close();
 
-            String[,] Tovar;
-            Tovar = null;
-            Tovar = new String[iTovarCount, 4];
+            String[,] Tovar = new String[iTovarCount, 4];
 
             inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + sName, System.IO.FileMode.Open);
             ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
@@ -2727,8 +2712,7 @@ namespace SmartDeviceProject1
             String retu = "";
             Boolean istech = false;
 
-            System.IO.FileStream inputFile = null;
-            inputFile = new System.IO.FileStream(PathSaveNowZ + @"spr_nast.txt", System.IO.FileMode.Open);
+            System.IO.FileStream inputFile = new System.IO.FileStream(PathSaveNowZ + @"spr_nast.txt", System.IO.FileMode.Open);
             System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
             while ((InputLine = ReadFile.ReadLine()) != null)
             {
@@ -2780,8 +2764,7 @@ namespace SmartDeviceProject1
                     return;
                 }
 
-                System.IO.FileStream inputFile = null;
-                inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + namefilenakl, System.IO.FileMode.Open);
+                System.IO.FileStream inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + namefilenakl, System.IO.FileMode.Open);
                 System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
                 int TovCnt = 0;
                 while ((InputLine = ReadFile.ReadLine()) != null) if (InputLine[0] != '@') TovCnt++;
@@ -2806,7 +2789,6 @@ namespace SmartDeviceProject1
                 }
                 ReadFile.Close();
 
-                inputFile = null;
                 inputFile = new System.IO.FileStream(PathSaveNowZ + '\\' + nameBlanks, System.IO.FileMode.Open);
                 ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
 
@@ -2822,9 +2804,7 @@ namespace SmartDeviceProject1
                         for (int i = 0; i <= ar_TovarNakl.GetLength(0) - 1; i++)
                         {
                             String TovarStroka = GetTovarStrokaFromHDD(ar_TovarNakl[i, 1]);
-                            String Strok;
-                            Strok = lineINSERT;
-                            Strok = DecodeBlanksStroka(Strok, namefilenakl, i, TovarStroka); 
+                            String Strok = DecodeBlanksStroka(lineINSERT, namefilenakl, i, TovarStroka);
                             
                             f.WriteLine(Strok);
                         }
@@ -2866,8 +2846,7 @@ namespace SmartDeviceProject1
                     getZvStroka = CurrUserName;
                 else if (currZvStrokaInfa.ToUpper() == "КЛИЕНТ")
                 {
-                    System.IO.FileStream inputFile = null;
-                    inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + namefilenakl, System.IO.FileMode.Open);
+                    System.IO.FileStream inputFile = new System.IO.FileStream(PathSaveNowZ + @"reservMail\" + namefilenakl, System.IO.FileMode.Open);
                     System.IO.StreamReader ReadFile = new System.IO.StreamReader(inputFile, System.Text.Encoding.GetEncoding(1251));
                     string InputLine;
                     while ((InputLine = ReadFile.ReadLine()) != null)
@@ -3038,7 +3017,7 @@ namespace SmartDeviceProject1
             }
             string x = "";
             string strok;
-            int ishet,c=0,ii=0;
+            int ishet,ii=0;
 
             // Clients are grouped by the value after "vidTree=" in the attribute field, up to the
             // next ';'. Each distinct value becomes one tree node.
@@ -3103,8 +3082,7 @@ namespace SmartDeviceProject1
                 strok = ar_sprKl[i, 0];
                 if (XNOS == "все" || (strok.IndexOf(vidTree + "=" + XNOS + ';') != -1))
                 {
-                    string sss = strok;
-                    string s = sss.Split('|')[0];
+                    string s = strok.Split('|')[0];
                     comboKlient.Items.Add(s + "                                                                                                                                                                                                 |" + strok.Substring(s.Length + 1));
                 }
             }
@@ -3164,9 +3142,7 @@ namespace SmartDeviceProject1
 
 
             //Шрифт список товаров
-            float z = ListTovar.Font.Size;
-            
-            z = WW/3;
+            float z = WW/3;
             ListTovar.Font = new System.Drawing.Font(ListTovar.Font.Name,z, ListTovar.Font.Style);
             button1.Font = ListTovar.Font;
             button2.Font = ListTovar.Font; 
@@ -3205,15 +3181,11 @@ namespace SmartDeviceProject1
             
             oneMoney.ShowDialog();
 
-            String ReSS="";
             // A payment is saved only when the dialog's button reads "ОК" and the sum is neither
             // empty nor "0".
             if (oneMoney.butOk.Text == "ОК" & oneMoney.textSumma.Text.Trim() != "" & oneMoney.textSumma.Text.Trim() != "0")
             {
-                DateTime dtm = oneMoney.dateTime.Value;
-                DateTime dts;
-                dts = dtm.Date;
-                String DatK = dts.ToShortDateString();
+                String DatK = oneMoney.dateTime.Value.Date.ToShortDateString();
                 string Vid = oneMoney.labelUL.Text;
 
                 if (Vid.IndexOf("авто") != -1) Vid = "авто";
